@@ -1,0 +1,66 @@
+using UnityEngine;
+using System.Collections;
+
+
+
+public class carMove : MonoBehaviour {
+	public static CharacterController ctrol;
+	public float speed;
+	public float lastTime;
+    public bool carTohum;
+	public float downSpeed = -20;
+	public static float nSpeed=140f;
+    private float startTime;
+	public static carMove self;
+	// Use this for initialization
+    Vector3 vec;
+    Quaternion qua;
+	void Start () {
+        carTohum = false;
+        vec = this.transform.position;
+        qua = this.transform.rotation;
+		self = this;
+		lastTime=8;
+        speed = 34;
+		ctrol = this.gameObject.GetComponent<CharacterController>();
+	}
+	
+	// Update is called once per frame
+	void Update () {
+        ctrol.Move(Vector3.forward * speed * Time.deltaTime);      //前进   
+        ctrol.Move(Vector3.right * Input.GetAxis("Horizontal")*1.5f);//左右移动
+        // The tilt input is not scaled by deltaTime, so steering speed depends on frame rate.
+        ctrol.Move(Vector3.right * (Input.acceleration.x) *4f);
+		// After 8 seconds the return coroutine is started on every frame until it resets lastTime.
+		if(lastTime>0){
+			if (!ctrol.isGrounded) {
+				ctrol.Move (Vector3.up * downSpeed * Time.deltaTime);
+			}
+			lastTime-=Time.deltaTime;
+		}else{
+			StartCoroutine(wait());
+		}
+	}
+	public void rest(){
+		this.transform.position = vec;
+		this.transform.rotation = qua;
+		GameManager.self.jumpTos2=false;
+		speed=35;
+	}
+	/// <summary>
+	/// After one second of fade, puts the car back at its start, restores the main camera and
+	/// unpauses the game.
+	/// </summary>
+	public IEnumerator wait(){
+		GameManager.self.jumpTos2=true;
+		yield return new WaitForSeconds(1);
+		carMove.self.rest();
+		GameManager.self.mainCamera.gameObject.SetActive(true);
+		GameManager.self.mainCamera.depth=1;
+		GameManager.self.otherCamera.gameObject.SetActive(false);
+		GameManager.self.IsPaused=false;
+		GameManager.self.sc.SetActive(false);
+       CharacterControl.self. m_ProtectedTime=5;
+		lastTime=8;
+	}
+}

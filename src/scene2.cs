@@ -1,0 +1,19 @@
+using UnityEngine;
+
+/// <summary>
+/// An empty script with no behaviour.
+/// </summary>
+public class scene2 : MonoBehaviour
+{
+    // Use this for initialization
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+}
