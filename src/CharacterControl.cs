@@ -274,6 +274,8 @@ public class CharacterControl : MonoBehaviour
 			ApplyProtection();
 			ApplyCoinEffect();
 			ApplyMagnet();
+			ApplyAccelerSpeed();
+			ApplySlowSpeed();
 
 			transform.rotation = Quaternion.LookRotation(m_MoveDirection);
 
@@ -880,6 +882,7 @@ public class CharacterControl : MonoBehaviour
 	
 	public void Stumbling()
 	{
+		m_LastStumblingTime = Time.time;
 		m_GameManager.GameAudioManager.PlayMonsterSound();
 		Camera.main.GetComponent<CameraShake>().Shake();
 		// A first stumble only starts the monster chase. A second stumble while it is still

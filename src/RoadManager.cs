@@ -1,0 +1,7 @@
+/// <summary>
+/// Counts the road pieces that have been laid.
+/// </summary>
+public static class RoadManager
+{
+	public static int roadcount;
+}
