@@ -10,7 +10,7 @@ public static class PlayerPrefsX
 	public static void SetIntArray(string key, int[] values)
 	{
 		string[] parts = new string[values.Length];
-		for (int i = 0; i < values.Length; i++)
+		for(int i = 0; i < values.Length; i++)
 		{
 			parts[i] = values[i].ToString(CultureInfo.InvariantCulture);
 		}
@@ -21,13 +21,13 @@ public static class PlayerPrefsX
 	public static int[] GetIntArray(string key)
 	{
 		string stored = PlayerPrefs.GetString(key, "");
-		if (stored.Length == 0)
+		if(stored.Length == 0)
 		{
 			return new int[0];
 		}
 		string[] parts = stored.Split(Separator);
 		int[] values = new int[parts.Length];
-		for (int i = 0; i < parts.Length; i++)
+		for(int i = 0; i < parts.Length; i++)
 		{
 			int.TryParse(parts[i], NumberStyles.Integer, CultureInfo.InvariantCulture, out values[i]);
 		}

@@ -77,13 +77,13 @@ namespace UnityEngine
 		// Plays the default clip.
 		public bool Play()
 		{
-			if (m_Clip == null)
+			if(m_Clip == null)
 			{
 				return false;
 			}
-			foreach (AnimationState state in m_States.Values)
+			foreach(AnimationState state in m_States.Values)
 			{
-				if (state.clip == m_Clip)
+				if(state.clip == m_Clip)
 				{
 					return Play(state.name);
 				}
@@ -96,14 +96,14 @@ namespace UnityEngine
 		public bool Play(string name)
 		{
 			AnimationState state = this[name];
-			if (state == null)
+			if(state == null)
 			{
 				return false;
 			}
-			if (!(m_Playing == state && IsPlaying(name)))
+			if(!(m_Playing == state && IsPlaying(name)))
 			{
 				m_Playing = state;
-				m_PlayStart = Time.s_Time;
+				m_PlayStart = Time.m_Time;
 			}
 			return true;
 		}
@@ -129,17 +129,17 @@ namespace UnityEngine
 		bool StillPlaying()
 		{
 			WrapMode mode = m_Playing.wrapMode;
-			if (mode == WrapMode.Loop || mode == WrapMode.PingPong || mode == WrapMode.ClampForever || m_Playing.speed == 0f)
+			if(mode == WrapMode.Loop || mode == WrapMode.PingPong || mode == WrapMode.ClampForever || m_Playing.speed == 0f)
 			{
 				return true;
 			}
-			return Time.s_Time - m_PlayStart < m_Playing.length / Math.Abs(m_Playing.speed);
+			return Time.m_Time - m_PlayStart < m_Playing.length / Math.Abs(m_Playing.speed);
 		}
 
 		internal override void OnCloned()
 		{
 			Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
-			foreach (KeyValuePair<string, AnimationState> pair in m_States)
+			foreach(KeyValuePair<string, AnimationState> pair in m_States)
 			{
 				states[pair.Key] = pair.Value.Copy();
 			}

@@ -17,12 +17,6 @@ namespace UnityEngine
 			set => m_GameObject.name = value;
 		}
 
-		public string tag
-		{
-			get => m_GameObject.tag;
-			set => m_GameObject.tag = value;
-		}
-
 		public Animation animation => m_GameObject.animation;
 		public Rigidbody rigidbody => m_GameObject.rigidbody;
 		public Renderer renderer => m_GameObject.renderer;
@@ -50,10 +44,10 @@ namespace UnityEngine
 			get => m_Enabled;
 			set
 			{
-				if (m_Enabled != value)
+				if(m_Enabled != value)
 				{
 					m_Enabled = value;
-					if (this is MonoBehaviour && ((MonoBehaviour)this).m_Awoken)
+					if(this is MonoBehaviour && ((MonoBehaviour)this).m_Awoken)
 					{
 						Host.Sync((MonoBehaviour)this);
 					}
@@ -72,7 +66,7 @@ namespace UnityEngine
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
 			Coroutine c = new Coroutine(this, routine);
-			if (m_Destroyed || !Host.IsLive(gameObject))
+			if(m_Destroyed || !Host.IsLive(gameObject))
 			{
 				Debug.LogError("Coroutine could not start: " + name + " is inactive.");
 				c.m_Done = true;
@@ -80,11 +74,6 @@ namespace UnityEngine
 			}
 			Host.StartCoroutine(c);
 			return c;
-		}
-
-		public void StopAllCoroutines()
-		{
-			Host.StopCoroutines(this);
 		}
 	}
 
@@ -137,9 +126,9 @@ namespace UnityEngine
 		{
 			get
 			{
-				foreach (Object o in Host.World)
+				foreach(Object o in Host.World)
 				{
-					if (o is Camera c && c.enabled && !c.m_Destroyed && c.tag == "MainCamera" && Host.IsLive(c.gameObject))
+					if(o is Camera c && c.enabled && !c.m_Destroyed && c.gameObject.tag == "MainCamera" && Host.IsLive(c.gameObject))
 					{
 						return c;
 					}

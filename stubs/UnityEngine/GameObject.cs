@@ -21,10 +21,6 @@ namespace UnityEngine
 		public string tag = "Untagged";
 		public int layer;
 
-		public GameObject() : this("New Game Object", true)
-		{
-		}
-
 		public GameObject(string name) : this(name, true)
 		{
 		}
@@ -71,7 +67,7 @@ namespace UnityEngine
 
 		public void SetActive(bool value)
 		{
-			if (m_ActiveSelf != value)
+			if(m_ActiveSelf != value)
 			{
 				m_ActiveSelf = value;
 				Host.Sync(this);
@@ -88,7 +84,7 @@ namespace UnityEngine
 		static void SetFlags(GameObject go, bool value)
 		{
 			go.m_ActiveSelf = value;
-			foreach (Transform child in go.m_Transform)
+			foreach(Transform child in go.m_Transform)
 			{
 				SetFlags(child.gameObject, value);
 			}
@@ -105,7 +101,7 @@ namespace UnityEngine
 		{
 			T c = (T)Activator.CreateInstance(typeof(T), true);
 			Attach(c);
-			if (c is MonoBehaviour)
+			if(c is MonoBehaviour)
 			{
 				Host.Sync((MonoBehaviour)(object)c);
 			}
@@ -114,9 +110,9 @@ namespace UnityEngine
 
 		public T GetComponent<T>()
 		{
-			foreach (Component c in m_Components)
+			foreach(Component c in m_Components)
 			{
-				if (c is T && !c.m_Destroyed)
+				if(c is T && !c.m_Destroyed)
 				{
 					return (T)(object)c;
 				}
@@ -134,16 +130,16 @@ namespace UnityEngine
 
 		static void Collect<T>(GameObject go, List<T> found)
 		{
-			foreach (Component c in go.m_Components)
+			foreach(Component c in go.m_Components)
 			{
-				if (c is T && !c.m_Destroyed)
+				if(c is T && !c.m_Destroyed)
 				{
 					found.Add((T)(object)c);
 				}
 			}
-			foreach (Transform child in go.m_Transform)
+			foreach(Transform child in go.m_Transform)
 			{
-				if (child.gameObject.m_ActiveSelf)
+				if(child.gameObject.m_ActiveSelf)
 				{
 					Collect(child.gameObject, found);
 				}
@@ -153,7 +149,6 @@ namespace UnityEngine
 		public Animation animation => GetComponent<Animation>();
 		public Rigidbody rigidbody => GetComponent<Rigidbody>();
 		public Renderer renderer => GetComponent<Renderer>();
-		public Collider collider => GetComponent<Collider>();
 
 		public void SendMessage(string methodName)
 		{
@@ -180,42 +175,42 @@ namespace UnityEngine
 		void Send(string methodName, bool hasValue, object value, SendMessageOptions options)
 		{
 			bool received = false;
-			foreach (Component c in m_Components.ToArray())
+			foreach(Component c in m_Components.ToArray())
 			{
-				if (!(c is MonoBehaviour) || c.m_Destroyed)
+				if(!(c is MonoBehaviour) || c.m_Destroyed)
 				{
 					continue;
 				}
 				MethodInfo best = null;
 				object[] args = null;
-				for (Type t = c.GetType(); args == null && t != typeof(MonoBehaviour); t = t.BaseType)
+				for(Type t = c.GetType(); args == null && t != typeof(MonoBehaviour); t = t.BaseType)
 				{
-					foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					foreach(MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 					{
 						ParameterInfo[] ps = m.Name == methodName ? m.GetParameters() : null;
-						if (ps == null || m.ContainsGenericParameters)
+						if(ps == null || m.ContainsGenericParameters)
 						{
 							continue;
 						}
-						if (ps.Length == 1 && hasValue && (value == null ? !ps[0].ParameterType.IsValueType : ps[0].ParameterType.IsInstanceOfType(value)))
+						if(ps.Length == 1 && hasValue && (value == null ? !ps[0].ParameterType.IsValueType : ps[0].ParameterType.IsInstanceOfType(value)))
 						{
 							best = m;
 							args = new object[] { value };
 							break;
 						}
-						if (ps.Length == 0 && best == null)
+						if(ps.Length == 0 && best == null)
 						{
 							best = m;
 						}
 					}
 				}
-				if (best != null)
+				if(best != null)
 				{
 					received = true;
 					Host.Invoke(best, c, args);
 				}
 			}
-			if (!received && options == SendMessageOptions.RequireReceiver)
+			if(!received && options == SendMessageOptions.RequireReceiver)
 			{
 				Debug.LogError("SendMessage " + methodName + " has no receiver on " + name + ".");
 			}
@@ -234,9 +229,9 @@ namespace UnityEngine
 
 		static GameObject First(Predicate<GameObject> match)
 		{
-			foreach (Object o in Host.World)
+			foreach(Object o in Host.World)
 			{
-				if (o is GameObject go && match(go) && Host.IsLive(go))
+				if(o is GameObject go && match(go) && Host.IsLive(go))
 				{
 					return go;
 				}

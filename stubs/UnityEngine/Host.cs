@@ -12,19 +12,19 @@ namespace UnityEngine
 		// Float times such as 0.3f, added up from float steps, may land a hair short of their target.
 		const double Epsilon = 1e-5;
 
-		static readonly List<Object> s_World = new List<Object>();
-		static readonly Dictionary<string, GameObject> s_Prefabs = new Dictionary<string, GameObject>();
-		static readonly List<Coroutine> s_Coroutines = new List<Coroutine>();
-		static readonly List<(Object target, double time)> s_Destroys = new List<(Object, double)>();
-		static readonly Dictionary<(Type, string), MethodInfo> s_Messages = new Dictionary<(Type, string), MethodInfo>();
-		static int s_Frame;
+		static readonly List<Object> m_World = new List<Object>();
+		static readonly Dictionary<string, GameObject> m_Prefabs = new Dictionary<string, GameObject>();
+		static readonly List<Coroutine> m_Coroutines = new List<Coroutine>();
+		static readonly List<(Object target, double time)> m_Destroys = new List<(Object, double)>();
+		static readonly Dictionary<(Type, string), MethodInfo> m_Messages = new Dictionary<(Type, string), MethodInfo>();
+		static int m_FrameCount;
 
 		// Every game object and component, in creation order.
-		internal static List<Object> World => s_World;
+		internal static List<Object> World => m_World;
 
 		internal static void Add(Object o)
 		{
-			s_World.Add(o);
+			m_World.Add(o);
 		}
 
 		// Active in the hierarchy, not destroyed and not part of a prefab.
@@ -37,14 +37,14 @@ namespace UnityEngine
 		// Awake and OnEnable when it is live, OnDisable when it is not any more.
 		internal static void Sync(GameObject go)
 		{
-			foreach (Component c in go.m_Components.ToArray())
+			foreach(Component c in go.m_Components.ToArray())
 			{
-				if (c is MonoBehaviour)
+				if(c is MonoBehaviour)
 				{
 					Sync((MonoBehaviour)c);
 				}
 			}
-			foreach (Transform child in go.transform)
+			foreach(Transform child in go.transform)
 			{
 				Sync(child.gameObject);
 			}
@@ -53,24 +53,24 @@ namespace UnityEngine
 		internal static void Sync(MonoBehaviour b)
 		{
 			bool live = !b.m_Destroyed && IsLive(b.gameObject);
-			if (live && !b.m_Awoken)
+			if(live && !b.m_Awoken)
 			{
 				b.m_Awoken = true;
 				Send(b, "Awake");
 				live = !b.m_Destroyed && IsLive(b.gameObject);
 			}
 			bool wanted = live && b.m_Enabled;
-			if (wanted && !b.m_OnEnableSent)
+			if(wanted && !b.m_OnEnableSent)
 			{
 				b.m_OnEnableSent = true;
 				Send(b, "OnEnable");
 			}
-			else if (!wanted && b.m_OnEnableSent)
+			else if(!wanted && b.m_OnEnableSent)
 			{
 				b.m_OnEnableSent = false;
 				Send(b, "OnDisable");
 			}
-			if (!live)
+			if(!live)
 			{
 				StopCoroutines(b);
 			}
@@ -79,14 +79,14 @@ namespace UnityEngine
 		static MethodInfo Message(Type type, string name)
 		{
 			MethodInfo m;
-			if (!s_Messages.TryGetValue((type, name), out m))
+			if(!m_Messages.TryGetValue((type, name), out m))
 			{
 				Type[] parameters = name == "OnTriggerEnter" ? new Type[] { typeof(Collider) } : Type.EmptyTypes;
-				for (Type t = type; m == null && t != typeof(MonoBehaviour); t = t.BaseType)
+				for(Type t = type; m == null && t != typeof(MonoBehaviour); t = t.BaseType)
 				{
 					m = t.GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, parameters, null);
 				}
-				s_Messages[(type, name)] = m;
+				m_Messages[(type, name)] = m;
 			}
 			return m;
 		}
@@ -94,7 +94,7 @@ namespace UnityEngine
 		static void Send(MonoBehaviour b, string name, Collider other = null)
 		{
 			MethodInfo m = Message(b.GetType(), name);
-			if (m != null)
+			if(m != null)
 			{
 				Invoke(m, b, other is null ? null : new object[] { other });
 			}
@@ -102,9 +102,9 @@ namespace UnityEngine
 
 		internal static void SendTrigger(GameObject go, Collider other)
 		{
-			foreach (Component c in go.m_Components.ToArray())
+			foreach(Component c in go.m_Components.ToArray())
 			{
-				if (c is MonoBehaviour && !c.m_Destroyed)
+				if(c is MonoBehaviour && !c.m_Destroyed)
 				{
 					Send((MonoBehaviour)c, "OnTriggerEnter", other);
 				}
@@ -118,7 +118,7 @@ namespace UnityEngine
 			{
 				m.Invoke(target, BindingFlags.DoNotWrapExceptions, null, args, null);
 			}
-			catch (Exception e)
+			catch(Exception e)
 			{
 				Debug.LogError(e);
 			}
@@ -126,7 +126,7 @@ namespace UnityEngine
 
 		internal static void StartCoroutine(Coroutine c)
 		{
-			s_Coroutines.Add(c);
+			m_Coroutines.Add(c);
 			Step(c);
 		}
 
@@ -137,75 +137,75 @@ namespace UnityEngine
 			{
 				more = c.m_Routine.MoveNext();
 			}
-			catch (Exception e)
+			catch(Exception e)
 			{
 				Debug.LogError(e);
 				more = false;
 			}
-			if (!more || c.m_Done)
+			if(!more || c.m_Done)
 			{
 				c.m_Done = true;
-				s_Coroutines.Remove(c);
+				m_Coroutines.Remove(c);
 				// A coroutine that waited for this one goes on at once.
-				foreach (Coroutine waiting in s_Coroutines.FindAll(w => w.m_WaitFor == c && w.m_Frame < s_Frame))
+				foreach(Coroutine waiting in m_Coroutines.FindAll(w => w.m_WaitFor == c && w.m_Frame < m_FrameCount))
 				{
 					Step(waiting);
 				}
 				return;
 			}
 			object current = c.m_Routine.Current;
-			c.m_Frame = s_Frame;
+			c.m_Frame = m_FrameCount;
 			c.m_WaitFor = current as Coroutine;
-			c.m_ResumeTime = current is WaitForSeconds ? Time.s_Time + ((WaitForSeconds)current).m_Seconds : 0.0;
+			c.m_ResumeTime = current is WaitForSeconds ? Time.m_Time + ((WaitForSeconds)current).m_Seconds : 0.0;
 		}
 
 		internal static void StopCoroutines(MonoBehaviour owner)
 		{
-			foreach (Coroutine c in s_Coroutines)
+			foreach(Coroutine c in m_Coroutines)
 			{
-				if (c.m_Owner == owner)
+				if(c.m_Owner == owner)
 				{
 					c.m_Done = true;
 				}
 			}
-			s_Coroutines.RemoveAll(c => c.m_Done);
+			m_Coroutines.RemoveAll(c => c.m_Done);
 		}
 
 		internal static void QueueDestroy(Object target, float seconds)
 		{
-			s_Destroys.Add((target, Time.s_Time + seconds));
+			m_Destroys.Add((target, Time.m_Time + seconds));
 		}
 
 		// A game object goes with its children and all their components.
 		static void DestroyNow(Object target)
 		{
-			if (target.m_Destroyed || target is Transform)
+			if(target.m_Destroyed || target is Transform)
 			{
 				return;
 			}
 			List<Object> all = new List<Object>();
 			Collect(target, all);
-			foreach (Object o in all)
+			foreach(Object o in all)
 			{
-				if (o is MonoBehaviour b && b.m_OnEnableSent)
+				if(o is MonoBehaviour b && b.m_OnEnableSent)
 				{
 					b.m_OnEnableSent = false;
 					Send(b, "OnDisable");
 				}
 			}
-			foreach (Object o in all)
+			foreach(Object o in all)
 			{
 				o.m_Destroyed = true;
-				if (o is MonoBehaviour)
+				if(o is MonoBehaviour)
 				{
 					StopCoroutines((MonoBehaviour)o);
 				}
 			}
-			if (target is GameObject)
+			if(target is GameObject)
 			{
 				((GameObject)target).transform.Attach(null);
 			}
-			else if (target is Component)
+			else if(target is Component)
 			{
 				((Component)target).gameObject.m_Components.Remove((Component)target);
 			}
@@ -214,10 +214,10 @@ namespace UnityEngine
 		static void Collect(Object target, List<Object> all)
 		{
 			all.Add(target);
-			if (target is GameObject)
+			if(target is GameObject)
 			{
 				all.AddRange(((GameObject)target).m_Components);
-				foreach (Transform child in ((GameObject)target).transform)
+				foreach(Transform child in ((GameObject)target).transform)
 				{
 					Collect(child.gameObject, all);
 				}
@@ -231,9 +231,9 @@ namespace UnityEngine
 
 		static void Call(List<MonoBehaviour> behaviours, string name)
 		{
-			foreach (MonoBehaviour b in behaviours)
+			foreach(MonoBehaviour b in behaviours)
 			{
-				if (b.m_Started && Runs(b))
+				if(b.m_Started && Runs(b))
 				{
 					Send(b, name);
 				}
@@ -243,23 +243,23 @@ namespace UnityEngine
 		// One frame: Start, Update, coroutines, LateUpdate, OnGUI, then due destroys; input of the frame is then cleared.
 		public static void Frame(float deltaTime)
 		{
-			s_Frame++;
-			Time.s_DeltaTime = deltaTime * Time.timeScale;
-			Time.s_Time += Time.s_DeltaTime;
+			m_FrameCount++;
+			Time.m_DeltaTime = deltaTime * Time.timeScale;
+			Time.m_Time += Time.m_DeltaTime;
 
-			List<MonoBehaviour> behaviours = s_World.OfType<MonoBehaviour>().ToList();
-			foreach (MonoBehaviour b in behaviours)
+			List<MonoBehaviour> behaviours = m_World.OfType<MonoBehaviour>().ToList();
+			foreach(MonoBehaviour b in behaviours)
 			{
-				if (!b.m_Started && Runs(b))
+				if(!b.m_Started && Runs(b))
 				{
 					b.m_Started = true;
 					Send(b, "Start");
 				}
 			}
 			Call(behaviours, "Update");
-			foreach (Coroutine c in s_Coroutines.ToArray())
+			foreach(Coroutine c in m_Coroutines.ToArray())
 			{
-				if (!c.m_Done && s_Frame > c.m_Frame && (c.m_WaitFor == null || c.m_WaitFor.m_Done) && Time.s_Time + Epsilon >= c.m_ResumeTime)
+				if(!c.m_Done && m_FrameCount > c.m_Frame && (c.m_WaitFor == null || c.m_WaitFor.m_Done) && Time.m_Time + Epsilon >= c.m_ResumeTime)
 				{
 					Step(c);
 				}
@@ -267,24 +267,24 @@ namespace UnityEngine
 			Call(behaviours, "LateUpdate");
 			Call(behaviours, "OnGUI");
 
-			List<(Object target, double time)> destroys = s_Destroys.FindAll(d => Time.s_Time + Epsilon >= d.time);
-			s_Destroys.RemoveAll(d => destroys.Contains(d));
-			foreach ((Object target, double time) d in destroys)
+			List<(Object target, double time)> destroys = m_Destroys.FindAll(d => Time.m_Time + Epsilon >= d.time);
+			m_Destroys.RemoveAll(d => destroys.Contains(d));
+			foreach((Object target, double time) d in destroys)
 			{
 				DestroyNow(d.target);
 			}
-			s_World.RemoveAll(o => o.m_Destroyed);
+			m_World.RemoveAll(o => o.m_Destroyed);
 
-			Input.s_KeysDown.Clear();
-			Input.s_MouseDown = false;
-			Input.s_MouseUp = false;
+			Input.m_KeysDown.Clear();
+			Input.m_MouseDown = false;
+			Input.m_MouseUp = false;
 		}
 
 		// Frames of deltaTime until that much unscaled time has passed.
 		public static void Run(float seconds, float deltaTime = 1f / 60f)
 		{
 			int frames = (int)Math.Ceiling((double)seconds / deltaTime - 1e-4);
-			for (int i = 0; i < frames; i++)
+			for(int i = 0; i < frames; i++)
 			{
 				Frame(deltaTime);
 			}
@@ -293,32 +293,32 @@ namespace UnityEngine
 		// Input.GetKeyDown(key) is true during the next frame.
 		public static void PressKey(KeyCode key)
 		{
-			Input.s_KeysDown.Add(key);
+			Input.m_KeysDown.Add(key);
 		}
 
 		public static void SetAxis(string name, float value)
 		{
-			Input.s_Axes[name] = value;
+			Input.m_Axes[name] = value;
 		}
 
 		public static void SetAcceleration(Vector3 value)
 		{
-			Input.s_Acceleration = value;
+			Input.m_Acceleration = value;
 		}
 
 		// A press or release makes GetMouseButtonDown(0) or GetMouseButtonUp(0) true during the next frame.
 		public static void SetMouse(Vector3 position, bool pressed)
 		{
-			Input.s_MousePosition = position;
-			if (pressed && !Input.s_MouseHeld)
+			Input.m_MousePosition = position;
+			if(pressed && !Input.m_MouseHeld)
 			{
-				Input.s_MouseDown = true;
+				Input.m_MouseDown = true;
 			}
-			else if (!pressed && Input.s_MouseHeld)
+			else if(!pressed && Input.m_MouseHeld)
 			{
-				Input.s_MouseUp = true;
+				Input.m_MouseUp = true;
 			}
-			Input.s_MouseHeld = pressed;
+			Input.m_MouseHeld = pressed;
 		}
 
 		// The object and everything under it get no messages and are not found; Resources.Load(path) returns it.
@@ -326,33 +326,33 @@ namespace UnityEngine
 		{
 			GameObject go = prefab is Component ? ((Component)prefab).gameObject : (GameObject)prefab;
 			go.m_IsPrefab = true;
-			s_Prefabs[path] = go;
+			m_Prefabs[path] = go;
 		}
 
 		internal static GameObject FindPrefab(string path)
 		{
 			GameObject go;
-			return s_Prefabs.TryGetValue(path, out go) ? go : null;
+			return m_Prefabs.TryGetValue(path, out go) ? go : null;
 		}
 
 		// Forgets the world (its objects then count as destroyed, without messages) and resets time, input, prefs and layers.
 		public static void Reset()
 		{
-			foreach (Object o in s_World)
+			foreach(Object o in m_World)
 			{
 				o.m_Destroyed = true;
 			}
-			foreach (Coroutine c in s_Coroutines)
+			foreach(Coroutine c in m_Coroutines)
 			{
 				c.m_Done = true;
 			}
-			s_World.Clear();
-			s_Prefabs.Clear();
-			s_Coroutines.Clear();
-			s_Destroys.Clear();
-			s_Frame = 0;
-			Time.s_Time = 0.0;
-			Time.s_DeltaTime = 0f;
+			m_World.Clear();
+			m_Prefabs.Clear();
+			m_Coroutines.Clear();
+			m_Destroys.Clear();
+			m_FrameCount = 0;
+			Time.m_Time = 0.0;
+			Time.m_DeltaTime = 0f;
 			Time.timeScale = 1f;
 			Input.Clear();
 			PlayerPrefs.DeleteAll();

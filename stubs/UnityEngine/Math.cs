@@ -20,7 +20,6 @@ namespace UnityEngine
 		public static Vector3 zero => new Vector3(0f, 0f, 0f);
 		public static Vector3 one => new Vector3(1f, 1f, 1f);
 		public static Vector3 forward => new Vector3(0f, 0f, 1f);
-		public static Vector3 back => new Vector3(0f, 0f, -1f);
 		public static Vector3 up => new Vector3(0f, 1f, 0f);
 		public static Vector3 right => new Vector3(1f, 0f, 0f);
 
@@ -63,18 +62,10 @@ namespace UnityEngine
 		}
 
 		public static float Distance(Vector3 a, Vector3 b) => (a - b).magnitude;
-		public static float Dot(Vector3 a, Vector3 b) => a.x * b.x + a.y * b.y + a.z * b.z;
 
 		public static Vector3 Cross(Vector3 a, Vector3 b)
 		{
 			return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
-		}
-
-		public static Vector3 Scale(Vector3 a, Vector3 b) => new Vector3(a.x * b.x, a.y * b.y, a.z * b.z);
-
-		public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
-		{
-			return a + (b - a) * Mathf.Clamp01(t);
 		}
 
 		public override string ToString()
@@ -117,7 +108,7 @@ namespace UnityEngine
 		public static Quaternion LookRotation(Vector3 forward)
 		{
 			Vector3 f = forward.normalized;
-			if (f.sqrMagnitude == 0f)
+			if(f.sqrMagnitude == 0f)
 			{
 				return identity;
 			}
@@ -127,30 +118,11 @@ namespace UnityEngine
 		public static Quaternion Inverse(Quaternion q)
 		{
 			float n = q.x * q.x + q.y * q.y + q.z * q.z + q.w * q.w;
-			if (n == 0f)
+			if(n == 0f)
 			{
 				return identity;
 			}
 			return new Quaternion(-q.x / n, -q.y / n, -q.z / n, q.w / n);
-		}
-
-		// Degrees in [0, 360), the inverse of Euler.
-		public Vector3 eulerAngles
-		{
-			get
-			{
-				float sx = Mathf.Clamp(2f * (w * x - y * z), -1f, 1f);
-				float ex = (float)Math.Asin(sx);
-				float ey = (float)Math.Atan2(2f * (x * z + w * y), 1f - 2f * (x * x + y * y));
-				float ez = (float)Math.Atan2(2f * (x * y + w * z), 1f - 2f * (x * x + z * z));
-				return new Vector3(Wrap(ex * Mathf.Rad2Deg), Wrap(ey * Mathf.Rad2Deg), Wrap(ez * Mathf.Rad2Deg));
-			}
-		}
-
-		static float Wrap(float degrees)
-		{
-			degrees %= 360f;
-			return degrees < 0f ? degrees + 360f : degrees;
 		}
 
 		public static Quaternion operator *(Quaternion a, Quaternion b)
@@ -180,19 +152,11 @@ namespace UnityEngine
 		public static float Sin(float f) => (float)Math.Sin(f);
 		public static float Cos(float f) => (float)Math.Cos(f);
 		public static float Abs(float f) => Math.Abs(f);
-		public static int Abs(int i) => Math.Abs(i);
-		public static float Min(float a, float b) => a < b ? a : b;
-		public static int Min(int a, int b) => a < b ? a : b;
-		public static float Max(float a, float b) => a > b ? a : b;
-		public static int Max(int a, int b) => a > b ? a : b;
 		public static float Clamp(float value, float min, float max) => value < min ? min : (value > max ? max : value);
-		public static int Clamp(int value, int min, int max) => value < min ? min : (value > max ? max : value);
-		public static float Clamp01(float value) => Clamp(value, 0f, 1f);
-		public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
 
 		public static float MoveTowards(float current, float target, float maxDelta)
 		{
-			if (Math.Abs(target - current) <= maxDelta)
+			if(Math.Abs(target - current) <= maxDelta)
 			{
 				return target;
 			}
@@ -231,31 +195,27 @@ namespace UnityEngine
 			this.a = a;
 		}
 
-		public Color(float r, float g, float b) : this(r, g, b, 1f)
-		{
-		}
-
 		public static Color white => new Color(1f, 1f, 1f, 1f);
 	}
 
 	public static class Random
 	{
-		static System.Random s_Random = new System.Random(Host.RandomSeed);
+		static System.Random m_Random = new System.Random(Host.RandomSeed);
 
 		internal static void Reseed(int seed)
 		{
-			s_Random = new System.Random(seed);
+			m_Random = new System.Random(seed);
 		}
 
 		// max is excluded.
 		public static int Range(int min, int max)
 		{
-			return min >= max ? min : s_Random.Next(min, max);
+			return min >= max ? min : m_Random.Next(min, max);
 		}
 
 		public static float Range(float min, float max)
 		{
-			return min + (float)s_Random.NextDouble() * (max - min);
+			return min + (float)m_Random.NextDouble() * (max - min);
 		}
 	}
 }

@@ -3,10 +3,6 @@ namespace UnityEngine
 {
 	public class Material : Object
 	{
-		public Material()
-		{
-		}
-
 		public Material(string name)
 		{
 			this.name = name;
@@ -28,9 +24,10 @@ namespace UnityEngine
 		public bool enableEmission;
 	}
 
+
+
 	public class AudioClip : Object
 	{
-		public float length;
 	}
 
 	public class AudioSource : Behaviour
@@ -38,17 +35,11 @@ namespace UnityEngine
 		public AudioClip clip;
 		public float volume = 1f;
 		public float pitch = 1f;
-		public bool loop;
 
-		// True after Play or PlayOneShot until Stop.
+		// True after Play until Stop.
 		public bool isPlaying { get; private set; }
 
 		public void Play()
-		{
-			isPlaying = true;
-		}
-
-		public void PlayOneShot(AudioClip clip)
 		{
 			isPlaying = true;
 		}
@@ -73,10 +64,6 @@ namespace UnityEngine
 	public class TextAsset : Object
 	{
 		public string text = "";
-
-		public TextAsset()
-		{
-		}
 
 		public TextAsset(string text)
 		{

@@ -1,4 +1,4 @@
-// Stand-in for the game engine's scripting API (no engine on this machine): plain colliders, casts and triggers; the ground is y = 0.
+// Stand-in for the game engine's scripting API (no engine on this machine): plain box colliders, casts and triggers; the ground is y = 0.
 using System;
 using System.Collections.Generic;
 
@@ -21,13 +21,13 @@ namespace UnityEngine
 		public bool isTrigger;
 		public bool enabled = true;
 
-		// The world axis-aligned box of a box-shaped collider.
+		// The collider's world axis-aligned box.
 		internal virtual void GetBox(out Vector3 min, out Vector3 max)
 		{
 			min = max = transform.position;
 		}
 
-		internal virtual bool Overlaps(Vector3 min, Vector3 max)
+		internal bool Overlaps(Vector3 min, Vector3 max)
 		{
 			Vector3 myMin, myMax;
 			GetBox(out myMin, out myMax);
@@ -36,7 +36,7 @@ namespace UnityEngine
 
 		// Distance along a unit direction at which a sphere of that radius first touches it: a ray
 		// against the box grown by the radius (slab test). Starting inside counts as 0.
-		internal virtual bool Cast(Vector3 o, Vector3 d, float radius, float maxDistance, out float distance)
+		internal bool Cast(Vector3 o, Vector3 d, float radius, float maxDistance, out float distance)
 		{
 			Vector3 min, max;
 			GetBox(out min, out max);
@@ -46,7 +46,7 @@ namespace UnityEngine
 			float enter = float.NegativeInfinity;
 			float exit = float.PositiveInfinity;
 			distance = 0f;
-			if (!Slab(o.x, d.x, min.x, max.x, ref enter, ref exit) || !Slab(o.y, d.y, min.y, max.y, ref enter, ref exit)
+			if(!Slab(o.x, d.x, min.x, max.x, ref enter, ref exit) || !Slab(o.y, d.y, min.y, max.y, ref enter, ref exit)
 				|| !Slab(o.z, d.z, min.z, max.z, ref enter, ref exit) || enter > exit || exit < 0f)
 			{
 				return false;
@@ -57,7 +57,7 @@ namespace UnityEngine
 
 		static bool Slab(float o, float d, float lo, float hi, ref float enter, ref float exit)
 		{
-			if (Math.Abs(d) < 1e-8f)
+			if(Math.Abs(d) < 1e-8f)
 			{
 				return o >= lo && o <= hi;
 			}
@@ -83,38 +83,6 @@ namespace UnityEngine
 		}
 	}
 
-	public class SphereCollider : Collider
-	{
-		public Vector3 center;
-		public float radius = 0.5f;
-
-		internal override bool Overlaps(Vector3 min, Vector3 max)
-		{
-			Vector3 c = transform.position + center;
-			Vector3 nearest = new Vector3(Mathf.Clamp(c.x, min.x, max.x), Mathf.Clamp(c.y, min.y, max.y), Mathf.Clamp(c.z, min.z, max.z));
-			return (nearest - c).sqrMagnitude < radius * radius;
-		}
-
-		internal override bool Cast(Vector3 o, Vector3 d, float castRadius, float maxDistance, out float distance)
-		{
-			float r = radius + castRadius;
-			Vector3 oc = o - (transform.position + center);
-			float c = oc.sqrMagnitude - r * r;
-			float b = Vector3.Dot(oc, d);
-			distance = 0f;
-			if (c <= 0f)
-			{
-				return true;
-			}
-			if (b * b - c < 0f)
-			{
-				return false;
-			}
-			distance = -b - Mathf.Sqrt(b * b - c);
-			return distance >= 0f && distance <= maxDistance;
-		}
-	}
-
 	// Its shape is an axis-aligned box with half extents (radius, height / 2, radius).
 	public class CharacterController : Collider
 	{
@@ -134,7 +102,7 @@ namespace UnityEngine
 		// Moves, then stands on the ground (y = 0) when it reaches it going down.
 		public CollisionFlags Move(Vector3 motion)
 		{
-			if (!enabled)
+			if(!enabled)
 			{
 				return CollisionFlags.None;
 			}
@@ -143,7 +111,7 @@ namespace UnityEngine
 			Vector3 p = transform.position + motion;
 			float bottom = p.y + center.y - height * 0.5f;
 			isGrounded = bottom <= 0f && motion.y <= 0f;
-			if (isGrounded)
+			if(isGrounded)
 			{
 				p.y -= bottom;
 			}
@@ -198,22 +166,22 @@ namespace UnityEngine
 
 	public static class Physics
 	{
-		static readonly bool[,] s_Ignored = new bool[32, 32];
+		static readonly bool[,] m_Ignored = new bool[32, 32];
 
 		public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore = true)
 		{
-			s_Ignored[layer1, layer2] = ignore;
-			s_Ignored[layer2, layer1] = ignore;
+			m_Ignored[layer1, layer2] = ignore;
+			m_Ignored[layer2, layer1] = ignore;
 		}
 
 		public static bool GetIgnoreLayerCollision(int layer1, int layer2)
 		{
-			return s_Ignored[layer1, layer2];
+			return m_Ignored[layer1, layer2];
 		}
 
 		internal static void ClearIgnored()
 		{
-			Array.Clear(s_Ignored);
+			Array.Clear(m_Ignored);
 		}
 
 		static bool Usable(Collider c)
@@ -226,10 +194,10 @@ namespace UnityEngine
 		{
 			Vector3 d = direction.normalized;
 			List<RaycastHit> hits = new List<RaycastHit>();
-			foreach (Object o in Host.World)
+			foreach(Object o in Host.World)
 			{
 				float distance;
-				if (o is Collider c && !(c is CharacterController) && Usable(c) && (layerMask & (1 << c.gameObject.layer)) != 0
+				if(o is Collider c && !(c is CharacterController) && Usable(c) && (layerMask & (1 << c.gameObject.layer)) != 0
 					&& c.Cast(origin, d, radius, maxDistance, out distance))
 				{
 					RaycastHit hit;
@@ -266,25 +234,25 @@ namespace UnityEngine
 		internal static void SendTriggers(CharacterController controller, Vector3 beforeMin, Vector3 beforeMax)
 		{
 			GameObject self = controller.gameObject;
-			if (!Host.IsLive(self))
+			if(!Host.IsLive(self))
 			{
 				return;
 			}
 			Vector3 min, max;
 			controller.GetBox(out min, out max);
 			List<Collider> entered = new List<Collider>();
-			foreach (Object o in Host.World)
+			foreach(Object o in Host.World)
 			{
-				if (o is Collider c && c.isTrigger && Usable(c) && c.gameObject != self
+				if(o is Collider c && c.isTrigger && Usable(c) && c.gameObject != self
 					&& !GetIgnoreLayerCollision(c.gameObject.layer, self.layer)
 					&& c.Overlaps(min, max) && !c.Overlaps(beforeMin, beforeMax))
 				{
 					entered.Add(c);
 				}
 			}
-			foreach (Collider c in entered)
+			foreach(Collider c in entered)
 			{
-				if (!c.m_Destroyed && !controller.m_Destroyed)
+				if(!c.m_Destroyed && !controller.m_Destroyed)
 				{
 					Host.SendTrigger(c.gameObject, controller);
 					Host.SendTrigger(self, c);

@@ -10,12 +10,12 @@ namespace UnityEngine
 		public static Object Load(string path)
 		{
 			Object prefab = Host.FindPrefab(path);
-			if (prefab != null)
+			if(prefab != null)
 			{
 				return prefab;
 			}
 			string file = Path.Combine(AppContext.BaseDirectory, "Resources", path + ".txt");
-			if (!File.Exists(file))
+			if(!File.Exists(file))
 			{
 				return null;
 			}

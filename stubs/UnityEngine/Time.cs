@@ -6,18 +6,18 @@ namespace UnityEngine
 	public static class Time
 	{
 		// Kept in double so that many small steps add up without drift.
-		internal static double s_Time;
-		internal static float s_DeltaTime;
-		static float s_TimeScale = 1f;
+		internal static double m_Time;
+		internal static float m_DeltaTime;
+		static float m_TimeScale = 1f;
 
 		// Both already scaled by timeScale.
-		public static float time => (float)s_Time;
-		public static float deltaTime => s_DeltaTime;
+		public static float time => (float)m_Time;
+		public static float deltaTime => m_DeltaTime;
 
 		public static float timeScale
 		{
-			get => s_TimeScale;
-			set => s_TimeScale = Math.Max(0f, value);
+			get => m_TimeScale;
+			set => m_TimeScale = Math.Max(0f, value);
 		}
 	}
 

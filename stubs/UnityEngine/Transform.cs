@@ -32,7 +32,6 @@ namespace UnityEngine
 
 		public Vector3 localEulerAngles
 		{
-			get => m_LocalRotation.eulerAngles;
 			set => m_LocalRotation = Quaternion.Euler(value.x, value.y, value.z);
 		}
 
@@ -48,15 +47,7 @@ namespace UnityEngine
 			set => m_LocalRotation = m_Parent is null ? value : Quaternion.Inverse(m_Parent.rotation) * value;
 		}
 
-		public Vector3 eulerAngles
-		{
-			get => rotation.eulerAngles;
-			set => rotation = Quaternion.Euler(value.x, value.y, value.z);
-		}
-
 		public Vector3 forward => rotation * Vector3.forward;
-		public Vector3 right => rotation * Vector3.right;
-		public Vector3 up => rotation * Vector3.up;
 
 		// Keeps the world position and rotation; null makes it a root.
 		public Transform parent
@@ -64,7 +55,7 @@ namespace UnityEngine
 			get => m_Parent;
 			set
 			{
-				if (ReferenceEquals(m_Parent, value) || ReferenceEquals(value, this))
+				if(ReferenceEquals(m_Parent, value) || ReferenceEquals(value, this))
 				{
 					return;
 				}
@@ -79,12 +70,12 @@ namespace UnityEngine
 
 		internal void Attach(Transform newParent)
 		{
-			if (!ReferenceEquals(m_Parent, null))
+			if(!ReferenceEquals(m_Parent, null))
 			{
 				m_Parent.m_Children.Remove(this);
 			}
 			m_Parent = newParent;
-			if (!ReferenceEquals(newParent, null))
+			if(!ReferenceEquals(newParent, null))
 			{
 				newParent.m_Children.Add(this);
 			}
@@ -99,27 +90,17 @@ namespace UnityEngine
 
 		public int childCount => m_Children.Count;
 
-		public Transform GetChild(int index)
-		{
-			return m_Children[index];
-		}
-
 		// Direct child by name, or null.
 		public Transform FindChild(string name)
 		{
-			foreach (Transform child in m_Children)
+			foreach(Transform child in m_Children)
 			{
-				if (child.name == name)
+				if(child.name == name)
 				{
 					return child;
 				}
 			}
 			return null;
-		}
-
-		public Transform Find(string name)
-		{
-			return FindChild(name);
 		}
 
 		public Vector3 TransformDirection(Vector3 direction)
@@ -136,11 +117,6 @@ namespace UnityEngine
 		public void Translate(Vector3 translation)
 		{
 			position += rotation * translation;
-		}
-
-		public void Rotate(float x, float y, float z)
-		{
-			m_LocalRotation = m_LocalRotation * Quaternion.Euler(x, y, z);
 		}
 
 		// Enumerates a copy of the direct children, so they may be moved meanwhile.
