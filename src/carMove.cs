@@ -28,16 +28,15 @@ public class carMove : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
         ctrol.Move(Vector3.forward * speed * Time.deltaTime);      //前进   
-        ctrol.Move(Vector3.right * Input.GetAxis("Horizontal")*1.5f);//左右移动
-        // The tilt input is not scaled by deltaTime, so steering speed depends on frame rate.
-        ctrol.Move(Vector3.right * (Input.acceleration.x) *4f);
-		// After 8 seconds the return coroutine is started on every frame until it resets lastTime.
+        ctrol.Move(Vector3.right * Input.GetAxis("Horizontal")*90f*Time.deltaTime);//左右移动
+        ctrol.Move(Vector3.right * (Input.acceleration.x) *240f*Time.deltaTime);
 		if(lastTime>0){
 			if (!ctrol.isGrounded) {
 				ctrol.Move (Vector3.up * downSpeed * Time.deltaTime);
 			}
 			lastTime-=Time.deltaTime;
 		}else{
+			lastTime=8;
 			StartCoroutine(wait());
 		}
 	}

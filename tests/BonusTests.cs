@@ -61,7 +61,12 @@ public class BonusTests : SceneTest
 		Host.Run(0.5f);
 		Assert.InRange(car.position.x, 1004.4f, 1004.6f);
 		Assert.Equal(meters, game.Player.CurrentMeters);
-		Host.Run(7.6f);
+		// Tilt steers as far a second at 30 frames a second as at 60.
+		Host.SetAxis("Horizontal", 0f);
+		Host.SetAcceleration(new Vector3(0.02f, 0f, 0f));
+		Host.Run(0.5f, 1f / 30f);
+		Assert.InRange(car.position.x, 1006.8f, 1007f);
+		Host.Run(7.1f);
 		Assert.Equal(new Vector3(1000f, 2f, 0f), car.position);
 		Assert.True(game.Manager.mainCamera.gameObject.activeSelf);
 		Assert.False(game.Manager.IsPaused || game.Manager.sc.activeSelf);
