@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The bonus drive's jobs (B1 to B6) in the example's game scene.
+/// The bonus drive's jobs in the example's game scene.
 /// </summary>
 public class BonusTests : SceneTest
 {

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The runner's jobs (R1 to R16) in the example's game scene, then the rules they rest on.
+/// The runner's jobs in the example's game scene, then the rules they rest on.
 /// </summary>
 public class RunnerTests : SceneTest
 {

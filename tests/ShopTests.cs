@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The shop's jobs (S1 to S10) in the example's shop scene, opened on what a game run saved, its
+/// The shop's jobs in the example's shop scene, opened on what a game run saved, its
 /// buttons pressed by SendMessage; then the rules they rest on.
 /// </summary>
 public class ShopTests : SceneTest
