@@ -631,14 +631,14 @@ public class CharacterControl : MonoBehaviour
 	
 	IEnumerator BlinkProtectEffect()
 	{
-		bool binkState = false;
+		bool blinkState = false;
 		// Stops once the blink state changes or the player dies, and restores materials on
 		// alternate 0.3 s steps.
 		while(PlayerEffectVar.WutiBlinkState == 2 && m_IsAlive == true)
 		{
-			if(binkState == false)
+			if(blinkState == false)
 			{
-				binkState = true;
+				blinkState = true;
 
 				PlayerEffectVar.MainRender.material = PlayerEffectVar.OldMaterial;
 				if(PlayerEffectVar.HairMesh != null)
@@ -648,7 +648,7 @@ public class CharacterControl : MonoBehaviour
 			}
 			else
 			{
-				binkState = false;
+				blinkState = false;
 				PlayerEffectVar.MainRender.material = m_GameManager.WudiMaterial;
 				if(PlayerEffectVar.HairMesh != null)
 				{
@@ -674,7 +674,6 @@ public class CharacterControl : MonoBehaviour
 	
 	IEnumerator BlinkMagnetEffect()
 	{
-		bool visible = true;
 		yield return new WaitForSeconds(0.3f);
 	}
 	
@@ -1060,7 +1059,7 @@ public class CharacterControl : MonoBehaviour
 	public void EatCoin(int coinValue, bool isbigCoin)
 	{
 		// A plain addition, with no check against overflow.
-		CurrentCoins = (int)(CurrentCoins + coinValue);
+		CurrentCoins += coinValue;
 
 		m_GameManager.GUIManager.ShowGameGold(CurrentCoins);
 		
