@@ -74,12 +74,12 @@ public class WeaponAndPlayer : MonoBehaviour
         WeaponsGroup.SetActiveRecursively(false);
         PlayerSelectGroup.SetActiveRecursively(false);
         PlayerCoinLabel.text = m_GameManager.GetPlayerTotalCoin() + "";  //玩家当前钱币更新
-        int temp = 0;
+        int bestDistance = 0;
         if (PlayerPrefs.HasKey(GlobalVariables.PlayerFarthestDistance))
         {
-            temp = PlayerPrefsX.GetIntArray(GlobalVariables.PlayerFarthestDistance)[0];
+            bestDistance = PlayerPrefsX.GetIntArray(GlobalVariables.PlayerFarthestDistance)[0];
         }
-        PlayerBestDisLabel.text = temp + "";
+        PlayerBestDisLabel.text = bestDistance + "";
         m_PlayInfoList = m_GameManager.GetPlayerInfo();             //玩家信息列表
         WeaponInfoInit();                   //指定人物初始化
     }
@@ -231,7 +231,6 @@ public class WeaponAndPlayer : MonoBehaviour
             }
 
 
-            float temp = 1.0f / m_WeaponConfig[i].Level;                                 //当前威力的类型百叹比
             int curLevel = i * 2;
             if (Level > 0 && Level < m_WeaponConfig[i].Level)
             {
@@ -301,9 +300,7 @@ public class WeaponAndPlayer : MonoBehaviour
             return;
         }
         int playerCoins = m_GameManager.GetPlayerTotalCoin();
-        int Price = 0;
-
-        Price = m_WeaponConfig[id].Price[CurLevel];
+        int Price = m_WeaponConfig[id].Price[CurLevel];
 
         // Opens the shop whenever coins are short, before the early return below.
         CheckToShowShop(Price);
@@ -407,10 +404,10 @@ public class WeaponAndPlayer : MonoBehaviour
     //实例化武器
     void WeaponInstance()
     {
-        WeaponParents m_WeaponParents = PlayerArray[m_CurrentPlayerSelectID].GetComponent<WeaponParents>();
+        WeaponParents weaponParents = PlayerArray[m_CurrentPlayerSelectID].GetComponent<WeaponParents>();
         // IDs 0 and 1 are held as short guns; every other ID uses the long-gun mount and its idle
         // animation.
-        Transform WeaponParent = m_CurrentWeaponID <= 1 ? m_WeaponParents.ShortGunParent : m_WeaponParents.LongGunParent;
+        Transform WeaponParent = m_CurrentWeaponID <= 1 ? weaponParents.ShortGunParent : weaponParents.LongGunParent;
 
         if (m_GameManager.CurrentInstanceWeapon)
         {
@@ -533,7 +530,7 @@ public class WeaponAndPlayer : MonoBehaviour
     {
         for (int i = 0; i < 3; i++)
         {
-            PlayerArray[i].SetActiveRecursively(i == m_CurrentPlayerSelectID ? true : false);
+            PlayerArray[i].SetActiveRecursively(i == m_CurrentPlayerSelectID);
         }
     }
     void PlayerInfoInit()
