@@ -13,12 +13,12 @@ public class carMove : MonoBehaviour {
     private float startTime;
 	public static carMove self;
 	// Use this for initialization
-    Vector3 vec;
-    Quaternion qua;
+    Vector3 startPosition;
+    Quaternion startRotation;
 	void Start () {
         carTohum = false;
-        vec = this.transform.position;
-        qua = this.transform.rotation;
+        startPosition = this.transform.position;
+        startRotation = this.transform.rotation;
 		self = this;
 		lastTime=8;
         speed = 34;
@@ -41,8 +41,8 @@ public class carMove : MonoBehaviour {
 		}
 	}
 	public void rest(){
-		this.transform.position = vec;
-		this.transform.rotation = qua;
+		this.transform.position = startPosition;
+		this.transform.rotation = startRotation;
 		GameManager.self.jumpTos2=false;
 		speed=35;
 	}

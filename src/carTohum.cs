@@ -45,13 +45,13 @@ public class carTohum : MonoBehaviour {
         if (carMove.self.carTohum && fadeOutTimer < 2)
         {
             // Window ID -1 is brought to the front so the overlay covers other GUI windows.
-            GUI.Window(-1, new Rect(0, 0, Screen.width, Screen.height), OnBlScr, " ", new GUIStyle());
+            GUI.Window(-1, new Rect(0, 0, Screen.width, Screen.height), OnBlackScreen, " ", new GUIStyle());
             GUI.BringWindowToFront(-1);
         }
         
 
 	}
-	void OnBlScr(int index)
+	void OnBlackScreen(int index)
 	{
         GUI.color = new Color(1,1,1, fadeOutTime);
         GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), blackScreen);

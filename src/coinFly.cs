@@ -9,7 +9,6 @@ public class coinFly : MonoBehaviour
 
     private GameObject player;
     private bool isToPlayer;
-    int i = 0;
     // Use this for initialization
     void Start()
     {

@@ -8,7 +8,7 @@ public class createBox : MonoBehaviour
 {
     CharacterControl play;
     public GameObject box;
-    bool temp = false;
+    bool hasChecked = false;
     // Use this for initialization
     void Start()
     {
@@ -18,7 +18,7 @@ public class createBox : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (temp == false)
+        if (hasChecked == false)
         {
             Debug.Log(RoadManager.roadcount);
 
@@ -31,7 +31,7 @@ public class createBox : MonoBehaviour
                     box.SetActive(true);
                 }
             }
-            temp = true;
+            hasChecked = true;
         }
     }
 }

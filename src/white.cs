@@ -43,13 +43,13 @@ public class white : MonoBehaviour {
 
 	if(GameManager.self.jumpTos2&&fadeOutTimer<2)
 	{
-		 GUI.Window(-1, new Rect(0, 0, Screen.width, Screen.height), OnBlScr, " " , new GUIStyle());
+		 GUI.Window(-1, new Rect(0, 0, Screen.width, Screen.height), OnBlackScreen, " " , new GUIStyle());
       		 GUI.BringWindowToFront (-1);
 		}
 	
 
 	}
-	void OnBlScr(int index)
+	void OnBlackScreen(int index)
 	{
 	GUI.color=new Color(1,1,1,fadeOutTime);
 	GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), blackScreen);

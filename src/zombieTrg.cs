@@ -13,17 +13,17 @@ public class zombieTrg : MonoBehaviour
 	public Transform CFX2_SparkHit_DirectionalRed;
 	public Transform coin;
 
-	private Vector3 vec;
-	private Quaternion qua;
+	private Vector3 startPosition;
+	private Quaternion startRotation;
 	private Transform _transform;
 	private float force_z=20000;
 
 	void Start ()
 	{
 		hit=gameObject.AddComponent<AudioSource>();
-		// Spawn pose cached here so reserve() can restore it after every hit.
-		vec=transform.position;
-		qua=transform.rotation;
+		// Spawn pose cached here so restore() can put it back after every hit.
+		startPosition=transform.position;
+		startRotation=transform.rotation;
 		_transform=transform;
 
 		Rigidbody[] rs=gameObject.GetComponentsInChildren<Rigidbody>();
@@ -68,12 +68,12 @@ public class zombieTrg : MonoBehaviour
 			int v=Random.Range(-10000,10000);
 			pelvis.rigidbody.AddForce(new Vector3(v,15000,force_z));
 			
-			StartCoroutine(reserve());
+			StartCoroutine(restore());
 		}
 	}
 
 
-	IEnumerator reserve()
+	IEnumerator restore()
 	{
 		// After 0.8 seconds the ragdoll is frozen again and the zombie is put back at its cached
 		// pose.
@@ -87,8 +87,8 @@ public class zombieTrg : MonoBehaviour
 		}
 
 
-		transform.position=vec;
-		transform.rotation=qua;
+		transform.position=startPosition;
+		transform.rotation=startRotation;
 
 		animation.Play();
 	}
